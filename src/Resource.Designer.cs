@@ -1,0 +1,7 @@
+namespace Encore.PushNotifications.Android {
+	public class Resource : _Microsoft.Android.Resource.Designer.Resource {
+		public Resource () : base()
+		{
+		}
+	}
+}
