@@ -1,5 +1,5 @@
 // Stand-in for .NET for Android, Firebase Messaging and AndroidX, which are not served here:
-// only the members that src/ calls, so that the library builds and runs on plain .NET.
+// only the members that src/ calls.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -90,7 +90,6 @@ namespace Firebase.Messaging
 	{
 		public IDictionary<string, string> Data { get; } = data;
 
-		// A null body makes a data-only message, with no notification part.
 		public Notification GetNotification ()
 		{
 			return body is null ? null : new Notification (body);

@@ -15,7 +15,7 @@ namespace EnCore.PushNotifications.Android.Tests
 	{
 		readonly FirebaseMessagingService _service = new ();
 		readonly StringWriter _log = new ();
-		readonly List<(NotificationManagerCompat Manager, RemoteMessage Message, Intent Intent, Context Context)> _handled = new ();
+		readonly List<object []> _handled = new ();
 		readonly List<System.Exception> _errors = new ();
 		System.Exception _toThrow;
 		string _token;
@@ -36,7 +36,7 @@ namespace EnCore.PushNotifications.Android.Tests
 
 		void IPushNotificationsHandler.HandlePushNotification (NotificationManagerCompat manager, RemoteMessage message, Intent intent, Context context)
 		{
-			_handled.Add ((manager, message, intent, context));
+			_handled.Add ([manager, message, intent.Class, context]);
 			if (_toThrow is not null) {
 				throw _toThrow;
 			}
@@ -58,9 +58,8 @@ namespace EnCore.PushNotifications.Android.Tests
 			_service.OnMessageReceived (empty);
 
 			Assert.Empty (_errors);
-			Assert.Equal ((message, typeof (RemotePushReceiver), _service), (_handled [0].Message, _handled [0].Intent.Class, _handled [0].Context));
-			Assert.Same (empty, _handled [1].Message);
-			Assert.Same (_handled [0].Manager, _handled [1].Manager);
+			var manager = _handled [0] [0];
+			Assert.Equal<object []> ([[manager, message, typeof (RemotePushReceiver), _service], [manager, empty, typeof (RemotePushReceiver), _service]], _handled);
 			Assert.Equal ("FIREBASE MESSAGE RECEIVED\na   1\nb   2\nNOTIFICATION BODY: Hello\nFIREBASE MESSAGE RECEIVED\n", _log.ToString ());
 		}
 
